@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GuiButtonRect : MonoBehaviour
+{
+	public Rect myRect;		// THE BUTTON ON SCREEN
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// A MISSION MARKER ON THE MAP
+public class StartMission : MonoBehaviour
+{
+	public int ID;
+}
