@@ -218,10 +218,10 @@ public class NoEscapeRocket : MonoBehaviour
 	{
 		if(!isFinnished)
 		{
-			chasing ();
 			mytime = mytime + Time.deltaTime;
 			
 			Config.winScore = mytime.ToString("F1");
+			chasing ();
 
 		}
 	}
