@@ -90,7 +90,7 @@ public static class Program
 		GameObject rocket = Scenes.Rocket();
 		for(int i=0;i<2;i++)
 		{
-			car.gameObject.SendMessage("OnCollisionEnter",new Collision { gameObject = rocket });
+			Scenes.Hit(car.gameObject,rocket);
 			Console.WriteLine("car: rocket hit, pushed " + car.rigidbody.velocity + ", dead " + car.isDead + ", out " + Config.currentScore2);
 		}
 		Console.WriteLine("tank: " + Hud().topLeft + ", distance " + chase.distanceText.text + ", locked " + (chase.myRockets.currentTarget != null));

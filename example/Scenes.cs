@@ -30,6 +30,12 @@ public static class Scenes
 		trigger.SendMessage("OnTriggerEnter",by.GetComponent<Collider>());
 	}
 
+	// WHAT PHYSICS SENDS WHEN by COLLIDES WITH obj
+	public static void Hit(GameObject obj, GameObject by)
+	{
+		obj.SendMessage("OnCollisionEnter",new Collision { gameObject = by });
+	}
+
 	public static void Frames(int n, float deltaTime)
 	{
 		for(int i=0;i<n;i++)

@@ -25,11 +25,6 @@ public partial class Tests
 		}
 	}
 
-	static void Hit(GameObject car, GameObject by)
-	{
-		car.SendMessage("OnCollisionEnter",new Collision { gameObject = by });
-	}
-
 	[Fact]
 	public void RaceEndsOnThePadWithStarsFromTheRoundedTime()
 	{
@@ -140,8 +135,8 @@ public partial class Tests
 		Scenes.Tank();
 		Engine.Frame(0.1f);
 		NoEscapeOne car = GameObject.Find("Car").GetComponent<NoEscapeOne>();
-		Hit(car.gameObject,Scenes.Rocket());
-		Hit(car.gameObject,Scenes.Rocket());
+		Scenes.Hit(car.gameObject,Scenes.Rocket());
+		Scenes.Hit(car.gameObject,Scenes.Rocket());
 		Assert.True(car.isDead);
 		Assert.Equal(20,car.rigidbody.velocity.y);
 		Assert.Equal(40,System.Math.Abs(car.rigidbody.velocity.x));

@@ -123,7 +123,7 @@ public partial class Tests
 		GameObject by = Scenes.Obj("Shot");
 		by.tag = tag;
 		by.layer = layer;
-		car.SendMessage("OnCollisionEnter",new Collision { gameObject = by });
+		Scenes.Hit(car,by);
 		Assert.False(car.GetComponent<NoEscapeOne>().isDead);
 		Assert.Equal(0,Config.currentScore2);
 	}
