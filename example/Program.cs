@@ -128,7 +128,7 @@ public static class Program
 			ManageQuality quality = Scenes.Quality(q);
 			Engine.Frame(0.1f);
 			Terrain t = GameObject.Find("Terrain2").GetComponent<Terrain>();
-			Console.WriteLine("quality " + q + ": pixel error " + t.heightmapPixelError + ", base map " + t.basemapDistance + ", trees " + t.treeDistance + "/" + t.treeBillboardDistance + "/" + t.treeCrossFadeLength + ", grass " + t.detailObjectDensity + "/" + t.detailObjectDistance + ", far clip " + Camera.main.farClipPlane + ", objects " + Config.ObjectDistance);
+			Console.WriteLine("quality " + q + ": pixel error " + t.heightmapPixelError + ", base map " + t.basemapDistance + ", trees " + t.treeDistance + "/" + t.treeBillboardDistance + "/" + t.treeCrossFadeLength + ", grass " + t.detailObjectDensity + "/" + t.detailObjectDistance + ", far clip " + Camera.main.farClipPlane + ", objects " + Config.ObjectDistance + ", filtering " + QualitySettings.anisotropicFiltering);
 			if(q == 1)
 			{
 				quality.SetQuality(0.5f);

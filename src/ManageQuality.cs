@@ -93,7 +93,7 @@ public class ManageQuality : MonoBehaviour
 
 		if(i<0.5f)
 		{
-			Anisotropic=true;
+			Anisotropic=false;
 		}
 
 

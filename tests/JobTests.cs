@@ -153,6 +153,10 @@ public partial class Tests
 		Assert.Equal(2500,Camera.main.farClipPlane);
 		Assert.Equal(500,Config.ObjectDistance);
 		Assert.True(Config.refreshObjectQuality);
+		Assert.Equal(AnisotropicFiltering.Enable,QualitySettings.anisotropicFiltering);
+		Scenes.Quality(-1);
+		Engine.Frame(0.1f);
+		Assert.Equal(AnisotropicFiltering.Disable,QualitySettings.anisotropicFiltering);
 	}
 
 	[Fact]
