@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class CheckWarn : MonoBehaviour
 {
-	private Material thisRenderer;
-	private Material childRenderer;
+	private Material thisMaterial;
+	private Material childMaterial;
 
 	public CheckWarn nextCheck;
 
@@ -20,17 +20,17 @@ public class CheckWarn : MonoBehaviour
 
 	void Awake()
 	{
-		thisRenderer = this.renderer.material;
+		thisMaterial = this.renderer.material;
 		if(transform.FindChild("torusgrand") != null)
 		{
-			childRenderer = transform.FindChild("torusgrand").GetComponent<Renderer>().material;
+			childMaterial = transform.FindChild("torusgrand").GetComponent<Renderer>().material;
 		}
 		myCheckmain = (CheckMain)GameObject.Find("Mission").GetComponent(typeof(CheckMain));
-		thisRenderer.color=color2;
+		thisMaterial.color=color2;
 
-		if(childRenderer!=null)
+		if(childMaterial!=null)
 		{
-			childRenderer.color=color2;
+			childMaterial.color=color2;
 		}
 		// Every checkpoint starts inactive but visible; CheckMain then activates only the current
 		// one.
@@ -40,21 +40,21 @@ public class CheckWarn : MonoBehaviour
 	public void stopClignote(bool desactive)
 	{
 		isActive=false;
-		thisRenderer.color=color2;
+		thisMaterial.color=color2;
 
-		if(childRenderer!=null)
+		if(childMaterial!=null)
 		{
-			childRenderer.color=color2;
+			childMaterial.color=color2;
 		}
 		this.gameObject.SetActive(!desactive);
 	}
 	public void startClignote()
 	{
 		isActive=true;
-		thisRenderer.color=color1;
-		if(childRenderer!=null)
+		thisMaterial.color=color1;
+		if(childMaterial!=null)
 		{
-			childRenderer.color=color1;
+			childMaterial.color=color1;
 		}
 	}
 
