@@ -102,7 +102,7 @@ public class NoEscapeRocket : MonoBehaviour
 			targetUI.GetComponent<UnityEngine.UI.Image>().sprite = sprite1;
 			targetUI.GetComponent<UnityEngine.UI.Outline>().enabled = true;
 			crossHair.SetActive(true);
-			distanceText.text =  string.Empty+distance.ToString("f0")+" M";
+			distanceText.text =  distance.ToString("f0")+" M";
 		}
 
 		// VISIBLE OR NOT
