@@ -1,4 +1,5 @@
-// THE START: RUNS EVERY JOB ON THE SCENES OF Scenes.cs AND PRINTS WHAT THE PLAYER WOULD SEE
+// RUNS EACH MISSION, THE MAP AND THE QUALITY LEVELS ON THE SCENES OF Scenes.cs AND PRINTS WHAT
+// THE PLAYER WOULD SEE
 using System;
 using System.Linq;
 using UnityEngine;
@@ -17,7 +18,7 @@ public static class Program
 
 	static void Main()
 	{
-		// 1. CHECKPOINT RACE, THEN THE TYPE 33 COURSE
+		// CHECKPOINT RACE, THEN THE TYPE 33 COURSE
 		Scenes.Checkpoints(1);
 		GameObject player = GameObject.Find("Player");
 		Engine.Frame(0.1f);
@@ -41,7 +42,7 @@ public static class Program
 		course.MissionOK();
 		Console.WriteLine("course: 3 stars and a cone, score " + Config.winScore + ", stars " + Config.winNbStar);
 
-		// 2. BRIDGE AND CRASH
+		// BRIDGE AND CRASH
 		NoescapeMain bridge = Scenes.NoEscape(3);
 		Engine.Frame(0.1f);
 		Console.WriteLine("bridge: " + Hud().topLeft);
@@ -61,7 +62,7 @@ public static class Program
 		Engine.Frame(0.1f);
 		Console.WriteLine("crash: none out: Step " + Config.Step + ", HUD: " + Drawn());
 
-		// 3. CAPTURE
+		// CAPTURE
 		NoEscapeMagnet capture = Scenes.Capture();
 		Engine.Frame(0.1f);
 		Aimant aimant = GameObject.Find("Aimant").GetComponent<Aimant>();
@@ -83,7 +84,7 @@ public static class Program
 		}
 		Console.WriteLine("capture: Car3 escaped: stars " + Config.winNbStar + ", beacon shown " + (GameObject.Find("Beacon") != null) + ", HUD: " + Hud().topLeft + ", pad " + blinks);
 
-		// 4. TANK CHASE, AND A CAR HIT BY A ROCKET
+		// TANK CHASE, AND A CAR HIT BY A ROCKET
 		NoEscapeRocket chase = Scenes.Tank();
 		Engine.Frame(0.1f);
 		NoEscapeOne car = GameObject.Find("Car").GetComponent<NoEscapeOne>();
@@ -108,7 +109,7 @@ public static class Program
 		Engine.Frame(0.1f);
 		Console.WriteLine("tank: destroyed, driving " + chase.aicar.driving + ", fire " + chase.DestroyFire.activeSelf + ", time " + Config.winScore + ", stars " + Config.winNbStar + ", tabStar " + string.Join(" ",GameObject.Find("Missions").GetComponent<ManageMission>().tabStar));
 
-		// 5. MAP, OUTSIDE A MISSION
+		// MAP, OUTSIDE A MISSION
 		MapGui map = Scenes.Map(0);
 		map.StartMe();
 		Engine.Frame(0.1f);
@@ -122,7 +123,7 @@ public static class Program
 		Scenes.Frames(3,0.1f);
 		Console.WriteLine("map: back to the minimap " + Drawn());
 
-		// 6. QUALITY
+		// QUALITY
 		foreach(int q in new int[] { -1, 0, 1 })
 		{
 			ManageQuality quality = Scenes.Quality(q);

@@ -63,7 +63,7 @@ public static class Scenes
 		return mission;
 	}
 
-	// 1. A CHAIN OF FOUR CHECKPOINTS, STARS UNDER THE MISSION, A CONE, GRASS AND THE PAD
+	// A CHAIN OF FOUR CHECKPOINTS, STARS UNDER THE MISSION, A CONE, GRASS AND THE PAD
 	public static CheckMain Checkpoints(int id)
 	{
 		GameObject mission = Scene(id);
@@ -97,13 +97,13 @@ public static class Scenes
 		return main;
 	}
 
-	// 2. BRIDGE (ID 3) OR CRASH (ID 4)
+	// BRIDGE (ID 3) OR CRASH (ID 4)
 	public static NoescapeMain NoEscape(int id)
 	{
 		return Scene(id).AddComponent<NoescapeMain>();
 	}
 
-	// 3. CAPTURE: THE MAGNET UNDER THE PLAYER, THE PAD, THE BEACON AND THREE OPPONENTS
+	// CAPTURE: THE MAGNET UNDER THE PLAYER, THE PAD, THE BEACON AND THREE OPPONENTS
 	public static NoEscapeMagnet Capture()
 	{
 		GameObject mission = Scene(5);
@@ -123,7 +123,7 @@ public static class Scenes
 		return magnet;
 	}
 
-	// 4. TANK CHASE: THE TANK DRIVES OFF FROM THE BEACON 300 M AWAY; A CAR THAT ROCKETS CAN DESTROY
+	// TANK CHASE: THE TANK DRIVES OFF FROM THE BEACON 300 M AWAY; A CAR THAT ROCKETS CAN DESTROY
 	public static NoEscapeRocket Tank()
 	{
 		GameObject mission = Scene(13);
@@ -164,7 +164,7 @@ public static class Scenes
 		return rocket;
 	}
 
-	// 5. MAP: A MARKER OF EACH MISSION UNDER "Missions", THE MAP BUTTON, THE GARAGE BUTTON, AND IN
+	// MAP: A MARKER OF EACH MISSION UNDER "Missions", THE MAP BUTTON, THE GARAGE BUTTON, AND IN
 	// MISSION 1 THE TUTORIAL
 	public static MapGui Map(int id)
 	{
@@ -198,7 +198,7 @@ public static class Scenes
 		return gui;
 	}
 
-	// 6. QUALITY: TWO TERRAINS AND THE MAIN CAMERA
+	// QUALITY: TWO TERRAINS AND THE MAIN CAMERA
 	public static ManageQuality Quality(int quality)
 	{
 		Scene(0);

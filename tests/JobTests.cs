@@ -4,7 +4,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// ONE TEST A JOB. EACH TEST BUILDS ITS SCENE WITH THE EXAMPLE'S Scenes, WHICH RESETS THE STAND-IN
+// ONE TEST FOR EACH MISSION, THE MAP AND THE QUALITY. EACH TEST BUILDS ITS SCENE WITH THE
+// EXAMPLE'S Scenes, WHICH RESETS THE STAND-IN
 public partial class Tests
 {
 	static GameObject Player => GameObject.Find("Player");

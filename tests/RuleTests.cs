@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// THE RULES THAT THE JOBS REST ON
+// THE RULES THAT THE MISSIONS, THE MAP AND THE QUALITY REST ON
 public partial class Tests
 {
 	[Fact]
